@@ -1,0 +1,14 @@
+using UnityEngine;
+
+namespace UnityGameMain.MonoScripts
+{
+    public class MonoUIForm : MonoBehaviour
+    {
+        public ushort formId = 1;
+        /// <summary>
+        /// Hidden from the Inspector but still serialized, because the field stays public.
+        /// </summary>
+        [HideInInspector]
+        public long InstanceId = 111;
+    }
+}
