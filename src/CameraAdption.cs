@@ -12,5 +12,21 @@ public class CameraAdption : MonoBehaviour
 
     void Awake()
     {
+        float screenAspect = (float)Screen.width / Screen.height;
+        float targetAspect = m_fWidth / m_fHight;
+        if (screenAspect > targetAspect)
+        {
+            // Wider than 16:9: the visible width is cut and centred (pillarbox).
+            m_fCutScreen = targetAspect / screenAspect;
+            m_fCutScreenOffest = (1 - m_fCutScreen) / 2;
+            GetComponent<Camera>().rect = new Rect(m_fCutScreenOffest, 0, m_fCutScreen, 1);
+        }
+        else
+        {
+            // 16:9 or taller: the visible height is cut and centred (letterbox); at 16:9 it is whole.
+            m_fCutScreen = screenAspect / targetAspect;
+            m_fCutScreenOffest = (1 - m_fCutScreen) / 2;
+            GetComponent<Camera>().rect = new Rect(0, m_fCutScreenOffest, 1, m_fCutScreen);
+        }
     }
 }

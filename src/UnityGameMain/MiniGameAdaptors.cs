@@ -60,7 +60,17 @@ namespace UnityGameMain
 
             public ILTypeInstance ILInstance { get { return instance; } }
 
-            public System.Object Current { get; }
+            IMethod iCurrent = null;
+
+            public System.Object Current
+            {
+                get
+                {
+                    if (iCurrent == null)
+                        iCurrent = instance.Type.GetMethod("get_Current");
+                    return appDomain.Invoke(iCurrent, this.instance, param0);
+                }
+            }
 
             IMethod iDisposable = null;
 

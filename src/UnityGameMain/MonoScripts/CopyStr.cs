@@ -8,15 +8,17 @@ namespace UnityGameMain.MonoScripts
 
         private void Start()
         {
-
+            copyStr = this;
         }
 
         public void CopyTextToClipboard(string str)
-        {          
+        {
+            GUIUtility.systemCopyBuffer = str;
         }
 
         public void OpenWechat()
         {
+            Application.OpenURL("weixin://");
         }
     }
 }

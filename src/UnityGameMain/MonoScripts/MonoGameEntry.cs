@@ -5,13 +5,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using GameFramework;
 using UnityEngine.EventSystems;
-using GameFramework.Localization;
-using GameFramework.Resource;
-using GameFramework.Network;
 using System.Collections.Generic;
-using GameFramework.Event;
-using GameFramework.Procedure;
-using GameFramework.Fsm;
 using UnityEngine.UI;
 using DG.Tweening;
 
@@ -51,7 +45,7 @@ namespace UnityGameMain.MonoScripts
             Hall_EntryUIForm hallUiForm = UIManger.Instance.GetUIForm<Hall_EntryUIForm>(CoreEntry.UIFormId.Hall_EntryUIForm);
             if (hallUiForm != null)
             {
-                MonoForm monoForm = hallUiForm.GetComponent<MonoForm>();
+                MonoUIForm monoForm = hallUiForm.GetComponent<MonoUIForm>();
             }
         }        
 

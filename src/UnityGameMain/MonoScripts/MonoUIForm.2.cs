@@ -2,7 +2,7 @@ using UnityEngine;
 
 namespace UnityGameMain.MonoScripts
 {
-    public class MonoUIForm : MonoBehaviour
+    public partial class MonoUIForm : MonoBehaviour
     {
         public ushort formId = 1;
         /// <summary>

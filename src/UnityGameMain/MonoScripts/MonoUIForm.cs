@@ -2,7 +2,6 @@
 主要用于界面拉取数据和监听数据
 */
 
-using OWSkin;
 using StarFishing;
 using System;
 using System.Collections.Generic;
@@ -14,11 +13,8 @@ namespace UnityGameMain.MonoScripts
     /// Base for screens that register message listeners under InstanceId's hash and refresh through
     /// UpdateView.
     /// </summary>
-    public class MonoUIForm : MonoBehaviour
+    public partial class MonoUIForm : MonoBehaviour
     {
-        public long InstanceId;
-        public ushort formId;
-
         /// <summary>
         /// 界面打开时做什么事情
         /// </summary>

@@ -2,14 +2,13 @@ using cn.sharesdk.unity3d;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Networking;
 namespace UnityGameMain.MonoScripts
 {
     /// <summary>
     /// Routes login, logout and avatar-photo results to game code. Each Do* method forwards its
     /// string to the matching static delegate and does nothing while that delegate is null.
     /// </summary>
-    public class SDKCallback : MonoBehaviour
+    public partial class SDKCallback : MonoBehaviour
     {
         private static ShareSDK ssdk;
         public static VoidDelegate doQQLoginCallback;
@@ -23,7 +22,8 @@ namespace UnityGameMain.MonoScripts
 
         private void Awake()
         {
-
+            ssdk = gameObject.GetComponent<ShareSDK>();
+            ssdk.authHandler = OnAuthResultHandler;
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace UnityGameMain.MonoScripts
 
         public static void Authorize(string str)
         {
-
+            ssdk.Authorize((PlatformType)System.Enum.Parse(typeof(PlatformType), str));
         }
 
         public void DoQQLoginCallback(string strParam)

@@ -133,5 +133,24 @@ namespace ILRuntime.Runtime.Generated
             var result_of_this_method = instance_of_this_method.LoadAssetAsync(name);
             return ILRuntime.Runtime.Intepreter.ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
         }
+
+        /// <summary>
+        /// Stack: bundle at esp-2, unloadAllLoadedObjects at esp-1. Unload returns nothing, so both slots
+        /// are consumed and none is left.
+        /// </summary>
+        static unsafe ILRuntime.Runtime.Stack.StackObject* Unload_4(ILRuntime.Runtime.Intepreter.ILIntepreter __intp, ILRuntime.Runtime.Stack.StackObject* __esp, IList<object> __mStack, ILRuntime.CLR.Method.CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 2);
+            ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+            bool unloadAllLoadedObjects = (bool)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(bool), (object)ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            __intp.Free(ptr_of_this_method);
+            ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 2);
+            UnityEngine.AssetBundle instance_of_this_method = (UnityEngine.AssetBundle)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(global::UnityEngine.AssetBundle), (object)ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            __intp.Free(ptr_of_this_method);
+            instance_of_this_method.Unload(unloadAllLoadedObjects);
+            return __ret;
+        }
     }
 }

@@ -23,5 +23,21 @@ namespace ILRuntime.Runtime.Generated
             method = type.GetMethod("get_length", flag, null, param, null);
             app.RegisterCLRMethodRedirection(method, get_length_0);
         }
+
+        /// <summary>
+        /// The AudioClip instance at esp-1 is read and freed, then its slot receives length.
+        /// </summary>
+        static unsafe ILRuntime.Runtime.Stack.StackObject* get_length_0(ILRuntime.Runtime.Intepreter.ILIntepreter __intp, ILRuntime.Runtime.Stack.StackObject* __esp, System.Collections.Generic.IList<object> __mStack, ILRuntime.CLR.Method.CLRMethod __method, bool isNewObj)
+        {
+            ILRuntime.Runtime.Enviorment.AppDomain __domain = __intp.AppDomain;
+            ILRuntime.Runtime.Stack.StackObject* ptr_of_this_method;
+            ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+            ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
+            global::UnityEngine.AudioClip instance_of_this_method = (global::UnityEngine.AudioClip)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(global::UnityEngine.AudioClip), (object)ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            __intp.Free(ptr_of_this_method);
+
+            float result_of_this_method = instance_of_this_method.length;
+            return ILRuntime.Runtime.Intepreter.ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
+        }
     }
 }

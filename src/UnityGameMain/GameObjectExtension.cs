@@ -1,0 +1,20 @@
+using UnityEngine;
+
+namespace UnityGameMain
+{
+    public static class GameObjectExtension
+    {
+        /// <summary>
+        /// The object's component of type T, added first when it has none.
+        /// </summary>
+        public static T GetOrAddComponent<T>(this GameObject gameObject) where T : Component
+        {
+            T component = gameObject.GetComponent<T>();
+            if (component == null)
+            {
+                component = gameObject.AddComponent<T>();
+            }
+            return component;
+        }
+    }
+}
