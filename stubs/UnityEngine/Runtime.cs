@@ -230,7 +230,7 @@ namespace UnityEngine
 
     public class AndroidJavaObject
     {
-        readonly string m_ClassName;
+        internal readonly string m_ClassName;
 
         public AndroidJavaObject(string className)
         {
@@ -245,11 +245,8 @@ namespace UnityEngine
 
     public class AndroidJavaClass : AndroidJavaObject
     {
-        readonly string m_ClassName;
-
         public AndroidJavaClass(string className) : base(className)
         {
-            m_ClassName = className;
         }
 
         public T GetStatic<T>(string fieldName)
