@@ -64,14 +64,14 @@ public class Gradient : BaseMeshEffect
 
 	Color32 CenterColor(Color32 bc, Color32 tc, float time)
 	{
-		if (center == 0.0f)
-			return bc;
-		if (center == 1.0f)
-			return tc;
-
 		// The midpoint colour is always the even mix, whatever center is. With center 0.5 and
 		// height 0.25, the colour is halfway between bottomColor and this mix.
 		Color32 cc = Color32.Lerp(bottomColor, topColor, 0.5f);
+		if (center == 0.0f)
+			return Color32.Lerp(cc, tc, time);
+		if (center == 1.0f)
+			return Color32.Lerp(bc, cc, time);
+
 		Color32 c = tc;
 		if (time < center)
 		{

@@ -109,9 +109,9 @@ namespace UnityGameMain.MonoScripts
             using (WWW www = new WWW(path))
             {
                 yield return www;
-                // A null texture means the download gave no image; the image keeps its old sprite
-                // and only a log line is written.
-                if (www.texture != null)
+                // A download error means no image; the image keeps its old sprite and only a log
+                // line is written.
+                if (www.error == null)
                 {
                     // The target image, size, bytes and texture go into shared static fields, so a
                     // later download overwrites what an earlier one stored.

@@ -69,19 +69,21 @@ namespace UnityGameMain.MonoScripts
 
         IEnumerator LoadImage(string imagePath)
         {
-            WWW www = new WWW("file://" + imagePath);
-            yield return www;
+            using (WWW www = new WWW("file://" + imagePath))
+            {
+                yield return www;
 
-            if (www.error == null)
-            {
-                // Both the sprite and the raw bytes come from the same download. On an error,
-                // neither is touched.
-                StartCoroutine("UpdataImage", www.texture);
-                ImgHeadIconByte = www.bytes;
-            }
-            else
-            {
-                yield return null;
+                if (www.error == null)
+                {
+                    // Both the sprite and the raw bytes come from the same download. On an error,
+                    // neither is touched.
+                    StartCoroutine("UpdataImage", www.texture);
+                    ImgHeadIconByte = www.bytes;
+                }
+                else
+                {
+                    yield return null;
+                }
             }
         }
 
