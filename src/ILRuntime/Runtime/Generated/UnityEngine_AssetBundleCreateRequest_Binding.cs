@@ -36,7 +36,7 @@ namespace ILRuntime.Runtime.Generated
             ILRuntime.Runtime.Stack.StackObject* ptr_of_this_method;
             ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
             ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
-            global::UnityEngine.AssetBundleCreateRequest instance_of_this_method = (global::UnityEngine.AssetBundleCreateRequest)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(global::UnityEngine.AssetBundleCreateRequest), (object)ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            global::UnityEngine.AssetBundleCreateRequest instance_of_this_method = (global::UnityEngine.AssetBundleCreateRequest)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(global::UnityEngine.AssetBundleCreateRequest), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
             __intp.Free(ptr_of_this_method);
 
             var result_of_this_method = instance_of_this_method.assetBundle;

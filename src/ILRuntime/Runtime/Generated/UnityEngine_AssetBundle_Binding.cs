@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace ILRuntime.Runtime.Generated
@@ -28,10 +29,7 @@ namespace ILRuntime.Runtime.Generated
             // Non-generic methods only. A generic LoadAssetAsync<T>(string) has the same name and
             // parameter types as the non-generic overload, so leaving it in would make the
             // name-and-parameters lookup below ambiguous.
-            MethodInfo[] args = System.Linq.Enumerable.ToArray<MethodInfo>(System.Linq.Enumerable.Where<MethodInfo>(type.GetMethods(flag), delegate (MethodInfo t)
-            {
-                return !t.IsGenericMethod;
-            }));
+            MethodInfo[] args = type.GetMethods(flag).Where(t => !t.IsGenericMethod).ToArray();
             Type[] param = new Type[1]{typeof(string)};
             method = type.GetMethod("LoadFromFileAsync", flag, null, param, null);
             app.RegisterCLRMethodRedirection(method, LoadFromFileAsync_0);
@@ -44,10 +42,7 @@ namespace ILRuntime.Runtime.Generated
             param = new Type[1]{typeof(string)};
             // Single throws if zero or more than one non-generic LoadAssetAsync(string) matches,
             // so Register fails at startup rather than binding the wrong overload.
-            method = System.Linq.Enumerable.Single<MethodInfo>(System.Linq.Enumerable.Where<MethodInfo>(args, delegate (MethodInfo t)
-            {
-                return t.Name.Equals("LoadAssetAsync") && global::ILRuntime.CLR.Utils.Extensions.CheckMethodParams(t, param);
-            }));
+            method = args.Where(t => t.Name.Equals("LoadAssetAsync") && global::ILRuntime.CLR.Utils.Extensions.CheckMethodParams(t, param)).Single();
             app.RegisterCLRMethodRedirection(method, LoadAssetAsync_3);
             param = new Type[1]{typeof(bool)};
             method = type.GetMethod("Unload", flag, null, param, null);
@@ -66,7 +61,7 @@ namespace ILRuntime.Runtime.Generated
             ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
             // CheckCLRTypes adapts the interpreter's value to the CLR parameter type before the
             // cast.
-            string path = (string)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(string), (object)ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            string path = (string)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(string), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
             // The slot is freed once its value is read. __ret points at the same slot, so
             // PushObject then reuses it for the result.
             __intp.Free(ptr_of_this_method);
@@ -83,7 +78,7 @@ namespace ILRuntime.Runtime.Generated
             ILRuntime.Runtime.Stack.StackObject* ptr_of_this_method;
             ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
             ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
-            byte[] bytes = (byte[])ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(byte[]), (object)ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            byte[] bytes = (byte[])ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(byte[]), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
             __intp.Free(ptr_of_this_method);
             var result_of_this_method = UnityEngine.AssetBundle.LoadFromMemoryAsync(bytes);
             return ILRuntime.Runtime.Intepreter.ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
@@ -102,13 +97,13 @@ namespace ILRuntime.Runtime.Generated
             // one.
             ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 3);
             ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
-            System.Type type = (System.Type)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(System.Type), (object)ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            System.Type type = (System.Type)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(System.Type), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
             __intp.Free(ptr_of_this_method);
             ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 2);
-            string name = (string)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(string), (object)ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            string name = (string)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(string), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
             __intp.Free(ptr_of_this_method);
             ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 3);
-            UnityEngine.AssetBundle instance_of_this_method = (UnityEngine.AssetBundle)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(global::UnityEngine.AssetBundle), (object)ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            UnityEngine.AssetBundle instance_of_this_method = (UnityEngine.AssetBundle)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(global::UnityEngine.AssetBundle), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
             __intp.Free(ptr_of_this_method);
             var result_of_this_method = instance_of_this_method.LoadAssetAsync(name, type);
             return ILRuntime.Runtime.Intepreter.ILIntepreter.PushObject(__ret, __mStack, result_of_this_method);
@@ -124,10 +119,10 @@ namespace ILRuntime.Runtime.Generated
             ILRuntime.Runtime.Stack.StackObject* ptr_of_this_method;
             ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 2);
             ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
-            string name = (string)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(string), (object)ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            string name = (string)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(string), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
             __intp.Free(ptr_of_this_method);
             ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 2);
-            UnityEngine.AssetBundle instance_of_this_method = (UnityEngine.AssetBundle)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(global::UnityEngine.AssetBundle), (object)ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            UnityEngine.AssetBundle instance_of_this_method = (UnityEngine.AssetBundle)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(global::UnityEngine.AssetBundle), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
             __intp.Free(ptr_of_this_method);
             // A null instance here fails inside this handler at the call, not in interpreted code.
             var result_of_this_method = instance_of_this_method.LoadAssetAsync(name);
@@ -144,10 +139,10 @@ namespace ILRuntime.Runtime.Generated
             ILRuntime.Runtime.Stack.StackObject* ptr_of_this_method;
             ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 2);
             ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
-            bool unloadAllLoadedObjects = (bool)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(bool), (object)ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            bool unloadAllLoadedObjects = (bool)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(bool), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
             __intp.Free(ptr_of_this_method);
             ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 2);
-            UnityEngine.AssetBundle instance_of_this_method = (UnityEngine.AssetBundle)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(global::UnityEngine.AssetBundle), (object)ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            UnityEngine.AssetBundle instance_of_this_method = (UnityEngine.AssetBundle)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(global::UnityEngine.AssetBundle), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
             __intp.Free(ptr_of_this_method);
             instance_of_this_method.Unload(unloadAllLoadedObjects);
             return __ret;

@@ -40,7 +40,7 @@ namespace ILRuntime.Runtime.Generated
             ILRuntime.Runtime.Stack.StackObject* ptr_of_this_method;
             ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
             ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
-            global::UnityEngine.AsyncOperation instance_of_this_method = (global::UnityEngine.AsyncOperation)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(global::UnityEngine.AsyncOperation), (object)ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            global::UnityEngine.AsyncOperation instance_of_this_method = (global::UnityEngine.AsyncOperation)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(global::UnityEngine.AsyncOperation), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
             __intp.Free(ptr_of_this_method);
 
             bool result_of_this_method = instance_of_this_method.isDone;
@@ -56,7 +56,7 @@ namespace ILRuntime.Runtime.Generated
             ILRuntime.Runtime.Stack.StackObject* ptr_of_this_method;
             ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
             ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
-            global::UnityEngine.AsyncOperation instance_of_this_method = (global::UnityEngine.AsyncOperation)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(global::UnityEngine.AsyncOperation), (object)ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            global::UnityEngine.AsyncOperation instance_of_this_method = (global::UnityEngine.AsyncOperation)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(global::UnityEngine.AsyncOperation), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
             __intp.Free(ptr_of_this_method);
 
             float result_of_this_method = instance_of_this_method.progress;
@@ -72,7 +72,7 @@ namespace ILRuntime.Runtime.Generated
             ILRuntime.Runtime.Stack.StackObject* ptr_of_this_method;
             ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
             ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
-            global::UnityEngine.AsyncOperation instance_of_this_method = (global::UnityEngine.AsyncOperation)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(global::UnityEngine.AsyncOperation), (object)ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            global::UnityEngine.AsyncOperation instance_of_this_method = (global::UnityEngine.AsyncOperation)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(global::UnityEngine.AsyncOperation), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
             __intp.Free(ptr_of_this_method);
 
             bool result_of_this_method = instance_of_this_method.allowSceneActivation;

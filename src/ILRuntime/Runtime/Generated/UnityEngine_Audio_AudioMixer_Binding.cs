@@ -36,10 +36,10 @@ namespace ILRuntime.Runtime.Generated
             ILRuntime.Runtime.Stack.StackObject* ptr_of_this_method;
             ILRuntime.Runtime.Stack.StackObject* __ret = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 2);
             ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 1);
-            string subPath = (string)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(string), (object)ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            string subPath = (string)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(string), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
             __intp.Free(ptr_of_this_method);
             ptr_of_this_method = ILRuntime.Runtime.Intepreter.ILIntepreter.Minus(__esp, 2);
-            global::UnityEngine.Audio.AudioMixer instance_of_this_method = (global::UnityEngine.Audio.AudioMixer)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(global::UnityEngine.Audio.AudioMixer), (object)ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
+            global::UnityEngine.Audio.AudioMixer instance_of_this_method = (global::UnityEngine.Audio.AudioMixer)ILRuntime.CLR.Utils.Extensions.CheckCLRTypes(typeof(global::UnityEngine.Audio.AudioMixer), ILRuntime.Runtime.Stack.StackObject.ToObject(ptr_of_this_method, __domain, __mStack));
             __intp.Free(ptr_of_this_method);
 
             // The array comes straight from the engine and is pushed as an object.
