@@ -24,7 +24,7 @@ public class ScollRectPage : ScrollRect
     //滚动状态
     bool mNeedMove;
     //滚动条数值[需要根据子节点数量来确定]
-    float[] BarValurArray = new float[] { 0f, 0.333f, 0.666f, 1f };
+    float[] BarValueArray = new float[] { 0f, 0.333f, 0.666f, 1f };
 
     /// <summary>
     /// SmoothDamp time in seconds, roughly how long the glide to a stop takes.
@@ -83,11 +83,11 @@ public class ScollRectPage : ScrollRect
         base.OnEndDrag(eventData);
         // Snaps to the first stop whose value plus 0.15 reaches the bar. For example, at 0.5: 0.15
         // and 0.483 fall short, 0.816 reaches it, so page 2.
-        for (int i = 0; i < BarValurArray.Length; i++)
+        for (int i = 0; i < BarValueArray.Length; i++)
         {
-            if (horizontalScrollbar.value <= BarValurArray[i] + HALF_VALUE)
+            if (horizontalScrollbar.value <= BarValueArray[i] + HALF_VALUE)
             {
-                mTargetValue = BarValurArray[i];
+                mTargetValue = BarValueArray[i];
                 m_CurrentIndex = i;
                 break;
             }
@@ -101,11 +101,11 @@ public class ScollRectPage : ScrollRect
     /// <summary>
     /// 滚动条移动位置
     /// </summary>
-    private void MoveScollBar(int index)
+    private void MoveScrollBar(int index)
     {
-        if (index < BarValurArray.Length)
+        if (index < BarValueArray.Length)
         {
-            mTargetValue = BarValurArray[index];
+            mTargetValue = BarValueArray[index];
         }
         mNeedMove = true;
         mMoveSpeed = 0;
@@ -138,11 +138,11 @@ public class ScollRectPage : ScrollRect
         changePage(1);
     }
 
-    private void changePage(int num)
+    private void changePage(int step)
     {
         // The index may step outside 0..3 here. UpdateBtnState clamps it before it reaches
-        // MoveScollBar.
-        m_CurrentIndex += num;
+        // MoveScrollBar.
+        m_CurrentIndex += step;
         UpdateBtnState();
     }
 
@@ -160,9 +160,9 @@ public class ScollRectPage : ScrollRect
             LeftBtn.gameObject.SetActive(false);
         }
 
-        if (m_CurrentIndex >= BarValurArray.Length - 1)
+        if (m_CurrentIndex >= BarValueArray.Length - 1)
         {
-            m_CurrentIndex = BarValurArray.Length - 1;
+            m_CurrentIndex = BarValueArray.Length - 1;
             RightBtn.gameObject.SetActive(false);
         }
     }
@@ -170,7 +170,7 @@ public class ScollRectPage : ScrollRect
     private void UpdateBtnState()
     {
         SetButtonState();
-        MoveScollBar(m_CurrentIndex);
+        MoveScrollBar(m_CurrentIndex);
     }
 
 }

@@ -22,13 +22,13 @@ public class ScreenAdaptation : MonoBehaviour
     private void Start()
     {
         //获取设备的分辨率比
-        float test_width = (float)Screen.width / (float)Screen.height;
+        float deviceAspect = (float)Screen.width / Screen.height;
 
         //获取手机游戏机的分辨率比
-        float menu_width = 1280f / 720f;
+        float designAspect = 1280f / 720f;
 
         //宽度调整系数，把游戏中所有需要调整的物体除以此系数，即可在不同分辨率下保证物体填满屏幕
-        float scale = test_width / menu_width;
+        float scale = deviceAspect / designAspect;
         // scale is device aspect over 16:9. For example, 2340x1080 gives 2.167 / 1.778 ≈ 1.219, so
         // MainScene gets x 1.219 and y 1.
         switch (gameScene)
