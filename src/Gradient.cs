@@ -54,10 +54,8 @@ public class Gradient : BaseMeshEffect
 		for (int i = 0; i < count; i++)
 		{
 			UIVertex uiVertex = vertexList[i];
-			Color32 centerColor;
 			// Normalised height: 0 at the bottom, 1 at the top.
-			centerColor = CenterColor(bottomColor, topColor, (uiVertex.position.y - bottom) / uiElementHeight);
-			uiVertex.color = centerColor;
+			uiVertex.color = CenterColor(bottomColor, topColor, (uiVertex.position.y - bottom) / uiElementHeight);
 			vh.SetUIVertex(uiVertex, i);
 		}
 	}

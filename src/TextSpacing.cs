@@ -24,8 +24,6 @@ public class TextSpacing : BaseMeshEffect
 		List<UIVertex> verts = new List<UIVertex>();
 		vh.GetUIVertexStream(verts);
 
-		int indexCount = vh.currentIndexCount;
-
 		// Every line except the last counts one extra character for its newline, so that the
 		// vertex ranges of the following lines start in the right place.
 		string[] lines = textComponent.text.Split(new char[] { '\n' });

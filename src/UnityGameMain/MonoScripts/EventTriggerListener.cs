@@ -27,8 +27,7 @@ namespace UnityGameMain.MonoScripts
 
         public static EventTriggerListener Get(GameObject go)
         {
-            EventTriggerListener listener = go.GetOrAddComponent<EventTriggerListener>();
-            return listener;
+            return go.GetOrAddComponent<EventTriggerListener>();
         }
 
         public override void OnPointerClick(PointerEventData eventData)
