@@ -153,13 +153,13 @@ namespace UnityGameMain
             /// The two floats are boxed into the shared buffer: scaled elapsed time first, real
             /// elapsed time second.
             /// </summary>
-            public override void OnUpdate(float elapseSecondes, float realElapseSeconds)
+            public override void OnUpdate(float elapseSeconds, float realElapseSeconds)
             {
                 if (iOnUpdate == null)
                 {
                     iOnUpdate = this.instance.Type.GetMethod("OnUpdate");
                 }
-                param2[0] = elapseSecondes;
+                param2[0] = elapseSeconds;
                 param2[1] = realElapseSeconds;
                 appDomain.Invoke(iOnUpdate, instance, param2);
             }

@@ -322,10 +322,9 @@ namespace UnityGameMain
             public ILTypeInstance ILInstance { get { return instance; } }
 
             /// <summary>
-            /// Despite its name, this holds one slot for the CompareTo argument, reused on every
-            /// call.
+            /// One slot for the CompareTo argument, reused on every call.
             /// </summary>
-            readonly object[] param0 = new object[1];
+            readonly object[] param1 = new object[1];
 
             IMethod iComparable = null;
 
@@ -334,9 +333,9 @@ namespace UnityGameMain
                 // iComparable caches the script CompareTo method.
                 if (iComparable == null)
                     iComparable = instance.Type.GetMethod("CompareTo");
-                param0[0] = obj;
+                param1[0] = obj;
 
-                return (int)appDomain.Invoke(iComparable, this.instance, param0);
+                return (int)appDomain.Invoke(iComparable, this.instance, param1);
             }
 
             public override string ToString()

@@ -43,7 +43,7 @@ namespace GarnoTix.UI
         {
         }
 
-        public virtual void OnUpdate(float elapseSecondes, float realElapseSeconds)
+        public virtual void OnUpdate(float elapseSeconds, float realElapseSeconds)
         {
         }
     }

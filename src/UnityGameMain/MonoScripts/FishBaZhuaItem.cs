@@ -23,9 +23,9 @@ namespace UnityGameMain.MonoScripts
         /// <summary>
         /// Clears IsDead so a reused item starts alive, and shows it.
         /// </summary>
-        public void SetFishInfo(int m_FishId)
+        public void SetFishInfo(int fishId)
         {
-            this.FishId = m_FishId;
+            this.FishId = fishId;
             this.IsDead = false;
             gameObject.SetActive(true);
         }
