@@ -11,8 +11,8 @@ namespace UnityGameMain.MonoScripts
         /// </summary>
         static Image image;
         static Vector2 nativeTextureSize;
-        static byte[] myByte;
-        static Texture2D _myTexture;
+        static byte[] headImgBytes;
+        static Texture2D headImgTexture;
 
         public static BuildInfo MonoBuildInfo
         {

@@ -118,12 +118,12 @@ namespace UnityGameMain.MonoScripts
                     image = img;
                     nativeTextureSize = nativeSize;
 
-                    myByte = www.bytes;
-                    _myTexture = www.texture;
+                    headImgBytes = www.bytes;
+                    headImgTexture = www.texture;
 
                     // The sprite rect uses nativeSize rather than the texture size; for a 128x128
                     // texture, passing 64x64 shows only the bottom-left quarter.
-                    Sprite sprite = Sprite.Create(_myTexture, new Rect(0, 0, nativeTextureSize.x, nativeTextureSize.y), Vector2.zero);
+                    Sprite sprite = Sprite.Create(headImgTexture, new Rect(0, 0, nativeTextureSize.x, nativeTextureSize.y), Vector2.zero);
                     image.overrideSprite = sprite;
                 }
                 else
@@ -143,11 +143,11 @@ namespace UnityGameMain.MonoScripts
         {
             mono.StartCoroutine(WaitTimeStartIEnumerator(time, action));
         }
-        static IEnumerator WaitTimeStartIEnumerator(float _waitTime, UnityAction action)
+        static IEnumerator WaitTimeStartIEnumerator(float waitTime, UnityAction action)
         {
             // WaitForSeconds uses scaled time, so with Time.timeScale at 0 the action waits until
             // time runs again.
-            yield return new WaitForSeconds(_waitTime);
+            yield return new WaitForSeconds(waitTime);
             // A null action is allowed and just ends the wait.
             action?.Invoke();
         }

@@ -34,24 +34,24 @@ namespace UnityGameMain.MonoScripts
 
         public static byte[] ImgHeadIconByte;
 
-        public static void SetImg(Image Img)
+        public static void SetImg(Image img)
         {
-            ImgHeadIcon = Img;
+            ImgHeadIcon = img;
         }
 
         public static void OpenCamera()
         {
             // Android only. The current activity must define GetCamera taking a path, and it is
             // given persistentDataPath.
-            AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject currentActivity = up.GetStatic<AndroidJavaObject>("currentActivity");
+            AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
             currentActivity.Call("GetCamera", Application.persistentDataPath);
         }
 
         public static void GetPic()
         {
-            AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject currentActivity = up.GetStatic<AndroidJavaObject>("currentActivity");
+            AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
             currentActivity.Call("OpenGallery");
         }
 
@@ -77,7 +77,7 @@ namespace UnityGameMain.MonoScripts
                 {
                     // Both the sprite and the raw bytes come from the same download. On an error,
                     // neither is touched.
-                    StartCoroutine("UpdataImage", www.texture);
+                    StartCoroutine("UpdateImage", www.texture);
                     ImgHeadIconByte = www.bytes;
                 }
                 else
@@ -87,15 +87,15 @@ namespace UnityGameMain.MonoScripts
             }
         }
 
-        IEnumerator UpdataImage(Texture2D texture)
+        IEnumerator UpdateImage(Texture2D texture)
         {
             // The sprite spans the whole texture with a centred pivot.
-            Sprite mSprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
+            Sprite sprite = Sprite.Create(texture, new Rect(0, 0, texture.width, texture.height), new Vector2(0.5f, 0.5f));
 
 
             if (ImgHeadIcon != null)
             {
-                ImgHeadIcon.sprite = mSprite;
+                ImgHeadIcon.sprite = sprite;
             }
             // After a short wait, unused assets are unloaded, which frees a previous avatar once
             // nothing references it.
@@ -121,26 +121,26 @@ namespace UnityGameMain.MonoScripts
                     Debug.Log("authorize success !Platform :" + type);
                     if (type == PlatformType.QQ)
                     {
-                        Hashtable datas = (Hashtable)result["credential"];
-                        if (datas == null || datas.Count <= 0)
+                        Hashtable credential = (Hashtable)result["credential"];
+                        if (credential == null || credential.Count <= 0)
                         {
                             Debug.LogError("error:Json数据错误");
                             return;
                         }
                         // QQ forwards the access token alone.
-                        string token = (string)datas["access_token"];
+                        string token = (string)credential["access_token"];
                         DoQQLoginCallback(token);
                     }
                     else if (type == PlatformType.WeChat)
                     {
-                        Hashtable datas = (Hashtable)result["credential"];
-                        if (datas == null || datas.Count <= 0)
+                        Hashtable credential = (Hashtable)result["credential"];
+                        if (credential == null || credential.Count <= 0)
                         {
                             Debug.LogError("error:Json数据错误");
                             return;
                         }
-                        string token = (string)datas["access_token"];
-                        string openid = (string)datas["openid"];
+                        string token = (string)credential["access_token"];
+                        string openid = (string)credential["openid"];
                         // WeChat forwards "token,openid" joined by a comma, e.g. "abc,xyz", so the
                         // receiver splits on that comma.
                         DoWXLoginCallback(token + "," + openid);
