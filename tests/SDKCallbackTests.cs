@@ -36,12 +36,12 @@ namespace UnityGameMain.Tests
         [Fact]
         public void AuthorizeHandsTheIssuedCredentialToTheLoginCallback()
         {
-            EventHandler issue = sdk.authHandler;
+            EventHandler handler = sdk.authHandler;
             Hashtable credential = null;
             sdk.authHandler = (id, state, type, data) =>
             {
                 credential = (Hashtable)data["credential"];
-                issue(id, state, type, data);
+                handler(id, state, type, data);
             };
 
             SDKCallback.Authorize("QQ");
